@@ -68,7 +68,7 @@ namespace TradeServer
 				else
 				{
 					string userId = request.QueryString["userId"];
-					answer = "<html><body><h1>" + request.Url.AbsolutePath + "</h1><p>userId: " + userId + "</p><p>" + (userId != null && loggedOn.Contains(userId) ? "已登录" : "未登录") + "</p></body></html>";
+					answer = "<html><body><h1>" + request.Url.AbsolutePath + "</h1><p>userId: " + userId + "</p><p>" + (loggedOn.Contains(userId) ? "已登录" : "未登录") + "</p></body></html>";
 					context.Response.ContentType = "text/html; charset=utf-8";
 				}
 				byte[] bytes = Encoding.UTF8.GetBytes(answer);
