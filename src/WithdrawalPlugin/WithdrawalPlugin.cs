@@ -259,8 +259,7 @@ namespace WithdrawalPlugin
 				}
 				if(ConfigNode.SelectSingleNode("DisplayTypes")!=null)
 				{
-					string dispalyType =ConfigNode.SelectSingleNode("DisplayTypes").InnerText.Trim();
-					myDisplayType =  (DisplayTypes)int.Parse(dispalyType);
+					myDisplayType = (DisplayTypes)int.Parse(ConfigNode.SelectSingleNode("DisplayTypes").InnerText.Trim());
 				}
 				myIsEnable = Tools.StrToBool(strEnable);
 				myIsNeedLoad = Tools.StrToBool(strIsNeedLogon);
@@ -332,8 +331,7 @@ namespace WithdrawalPlugin
 			}
 			if(xeServ.SelectSingleNode("Port")!=null)
 			{
-				string strPort =xeServ.SelectSingleNode("Port").InnerText.Trim();  
-				myPort = Tools.StrToInt(strPort);
+				myPort = Tools.StrToInt(xeServ.SelectSingleNode("Port").InnerText.Trim());
 			}
 				
 			if(first == true)
@@ -354,15 +352,13 @@ namespace WithdrawalPlugin
 			bool Result=false;
 			if(myHost==null)
 			{
-				string sBusMess = SysResourceManager.GetString("PluginStr_NoFoundPluginOwners");
-				info = sBusMess;
+				info = SysResourceManager.GetString("PluginStr_NoFoundPluginOwners");
 
 				return Result;
 			}
 			if(tradeLibrary==null)
 			{
-				string sBusMess = SysResourceManager.GetString("PluginStr_NoInitialize");
-				info = sBusMess;
+				info = SysResourceManager.GetString("PluginStr_NoInitialize");
 				return Result;
 			}
 			LogonRequestVO logonRequestVO=new LogonRequestVO();
@@ -396,8 +392,7 @@ namespace WithdrawalPlugin
 						{
 							myHost.SysLogonInfo.TraderID=logonResponseVO.UserID;
 						}
-						string sBusMess = SysResourceManager.GetString("PluginStr_LoginSuccess");
-						info = sBusMess;
+						info = SysResourceManager.GetString("PluginStr_LoginSuccess");
 					}
 					else
 					{
@@ -406,8 +401,7 @@ namespace WithdrawalPlugin
 				}
 				else
 				{
-					string sBusMess = SysResourceManager.GetString("PluginStr_NoResultBag");
-					info = sBusMess;
+					info = SysResourceManager.GetString("PluginStr_NoResultBag");
 				}
 			}
 			catch(Exception e)
@@ -430,14 +424,12 @@ namespace WithdrawalPlugin
 			bool Result=false;
 			if(myHost==null)
 			{
-				string sBusMess = SysResourceManager.GetString("PluginStr_NoOwnersValidationFails");
-				info = sBusMess;
+				info = SysResourceManager.GetString("PluginStr_NoOwnersValidationFails");
 				return Result;
 			}
 			if(tradeLibrary==null)
 			{
-				string sBusMess = SysResourceManager.GetString("PluginStr_NoObjectValidationFails");
-				info = sBusMess;
+				info = SysResourceManager.GetString("PluginStr_NoObjectValidationFails");
 				return Result;
 			}
 
@@ -451,13 +443,11 @@ namespace WithdrawalPlugin
 				if(responseVO.RetCode==0)
 				{
 					Result=true;
-					string sBusMess = SysResourceManager.GetString("PluginStr_PwdSuccess");
-					info = sBusMess;
+					info = SysResourceManager.GetString("PluginStr_PwdSuccess");
 				}
 				else
 				{
-					string sBusMess = SysResourceManager.GetString("PluginStr_PwdFails");
-					info =sBusMess + responseVO.RetMessage;
+					info = SysResourceManager.GetString("PluginStr_PwdFails") + responseVO.RetMessage;
 				}
 			}
 			catch(Exception e)
@@ -477,15 +467,13 @@ namespace WithdrawalPlugin
 			bool Result=false;
 			if(myHost==null)
 			{
-				string sBusMess = SysResourceManager.GetString("PluginStr_NoOwnersValidationFails");
-				info = sBusMess;
+				info = SysResourceManager.GetString("PluginStr_NoOwnersValidationFails");
 
 				return Result;
 			}
 			if(tradeLibrary==null)
 			{
-				string sBusMess = SysResourceManager.GetString("PluginStr_NoObjectValidationFails");
-				info = sBusMess;
+				info = SysResourceManager.GetString("PluginStr_NoObjectValidationFails");
 
 				return Result;
 			}
@@ -507,13 +495,11 @@ namespace WithdrawalPlugin
 				{
 					Result=true;
 					isLogin = true;
-					string sBusMess = SysResourceManager.GetString("PluginStr_Authenticated");
-					info = sBusMess;
+					info = SysResourceManager.GetString("PluginStr_Authenticated");
 				}
 				else
 				{
-					string sBusMess = SysResourceManager.GetString("PluginStr_AuthenticationFailed");
-					info =sBusMess + (responseVO != null ? responseVO.RetMessage : string.Empty);
+					info = SysResourceManager.GetString("PluginStr_AuthenticationFailed") + (responseVO != null ? responseVO.RetMessage : string.Empty);
 				}
 			}
 			catch(Exception e)
@@ -531,14 +517,12 @@ namespace WithdrawalPlugin
 			bool Result=false;
 			if(myHost==null)
 			{
-				string sBusMess = SysResourceManager.GetString("PluginStr_NoOwnerLogoutFails");
-				info = sBusMess;
+				info = SysResourceManager.GetString("PluginStr_NoOwnerLogoutFails");
 				return Result;
 			}
 			if(tradeLibrary==null)
 			{
-				string sBusMess = SysResourceManager.GetString("PluginStr_NoObjetLogoutFails");
-				info = sBusMess;
+				info = SysResourceManager.GetString("PluginStr_NoObjetLogoutFails");
 				return Result;
 			}
 			
@@ -549,13 +533,11 @@ namespace WithdrawalPlugin
 				if(responseVO!=null && responseVO.RetCode==0)
 				{
 					Result=true;
-					string sBusMess = SysResourceManager.GetString("PluginStr_LogoutSuccess");
-					info = sBusMess;
+					info = SysResourceManager.GetString("PluginStr_LogoutSuccess");
 				}
 				else
 				{
-					string sBusMess = SysResourceManager.GetString("PluginStr_LogoutFails");
-					info = sBusMess + (responseVO != null ? responseVO.RetMessage : string.Empty);
+					info = SysResourceManager.GetString("PluginStr_LogoutFails") + (responseVO != null ? responseVO.RetMessage : string.Empty);
 				}
 			}
 			catch(Exception e)
