@@ -50,7 +50,7 @@ namespace WithdrawalPlugin
 		string strCurNetcomServer=string.Empty;
 		string strCurMovecomServer = string.Empty;
 		string strCommunicationUrl=string.Empty;
-		int ServetType = -1;
+		int ServerType = -1;
 		int timeout = 0;
 		int RandNum=-1; 
 		private IPluginHost myHost = null;
@@ -271,14 +271,14 @@ namespace WithdrawalPlugin
 					timeout = 300;
 				if(!isconn)
 				{
-					ServetType=Tools.StrToInt((string)hashtable["CurServer"]);
+					ServerType=Tools.StrToInt((string)hashtable["CurServer"]);
 				}
 				else
 				{
-					ServetType=connServer;
+					ServerType=connServer;
 				}
 				int curserver =-1;
-				switch(ServetType)
+				switch(ServerType)
 				{
 					case 0:
 						connServer = 1;
@@ -296,7 +296,7 @@ namespace WithdrawalPlugin
 						xnAllServer = ConfigNode.SelectSingleNode("AllMovecomServer");
 						break;
 				}
-				//当curserver为-1 时采用随机获取的方法，若指定curserver则不随机获取直接调用指定的SERVET
+				//当curserver为-1 时采用随机获取的方法，若指定curserver则不随机获取直接调用指定的SERVER
 				if(curserver  == -1)
 				{
 					IsRandServer=true;
@@ -580,7 +580,7 @@ namespace WithdrawalPlugin
 							{
 								if(ConnServer())
 								{
-									new Configuration().updateValue("Systems","CurServer",ServetType.ToString());
+									new Configuration().updateValue("Systems","CurServer",ServerType.ToString());
 									myPreLoginForm = new BrowseForm(new Uri(strHttp+myIpAddress+":"+myPort+PreLoginUrl+url));
 								}
 								else
