@@ -75,7 +75,7 @@ namespace WithdrawalPlugin
 		IPEndPoint hostEP = null;
 		Thread timer; 
 		Thread thread;
-		bool textConn = true;
+		bool testConn = true;
 		#endregion
 		#region Plugin 成员
 		
@@ -649,9 +649,9 @@ namespace WithdrawalPlugin
 			socket = new Socket(hostEP.AddressFamily,SocketType.Stream, ProtocolType.Tcp);
 			try
 			{
-				textConn = true;
+				testConn = true;
 				timer = new Thread(new ThreadStart(TimerOut));
-				thread = new Thread(new ThreadStart(TextConnServer));
+				thread = new Thread(new ThreadStart(TestConnServer));
 				thread.Start();
 				timer.Start();
 				do
@@ -663,18 +663,18 @@ namespace WithdrawalPlugin
 				if(thread.ThreadState != System.Threading.ThreadState.Stopped)     //连接线程在超时后仍未结束，视为连接失败
 				{
 					thread.Abort();	//强制中断连接线程
-					textConn = false;
+					testConn = false;
 				}
 			}
 			catch(Exception er)
 			{
 				Logger.wirte(er);
-				textConn = false;
+				testConn = false;
 			}
-			return textConn;
+			return testConn;
 		}
 
-		public void TextConnServer()
+		public void TestConnServer()
 		{
 			try
 			{
@@ -684,7 +684,7 @@ namespace WithdrawalPlugin
 			catch(Exception er)
 			{
 				Logger.wirte(er);
-				textConn = false;
+				testConn = false;
 			}
 		}
 
